@@ -117,8 +117,6 @@ namespace TouchScreenSwitchUtility
             // hosts, the icons and clientWidth.
             this.InitializeUI();
 
-            // フォーム FormClosing に MainForm_FormClosing を関連付ける
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(MainForm_FormClosing);
             // セッション切替時
             SystemEvents.SessionSwitch += SystemEvents_Session;
 
@@ -165,9 +163,15 @@ namespace TouchScreenSwitchUtility
                 if (!TPStateToUI())
                 {
                     WinCloseFlag = true;
-                    return;
                 }
-                WatchSensor();
+                else
+                {
+                    WatchSensor();
+                    // フォーム FormClosing に MainForm_FormClosing を関連付ける
+                    // Only the window turns touch back on at close; argument mode and a failed
+                    // read leave the sensor as they found or set it.
+                    this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(MainForm_FormClosing);
+                }
             }
 
             if (WinCloseFlag)
@@ -197,7 +201,7 @@ namespace TouchScreenSwitchUtility
         /// <summary>フォーム終了時の処理</summary>
         private void MainForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
-            // Every close turns touch back on before the icons and timer are released.
+            // Every close of the window turns touch back on before the icons and timer are released.
             TouchSensorON();
 
             // アイコンを解放
