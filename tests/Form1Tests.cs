@@ -34,17 +34,12 @@ public class Form1Tests : IDisposable
     /// <summary>Saves level and mode to the controller's ROM, makes them live and starts the form.</summary>
     void Start(int level = 2, int mode = 0)
     {
-        Controller("level=" + level + "\nmode=" + mode + "\nversion=05 10 02 00\n");
+        File.WriteAllText(state, "level=" + level + "\nmode=" + mode + "\nversion=05 10 02 00\n");
         // The stand-in's live values outlive a form, as the controller's do.
-        Form1.Elan_SetAlgLevel((ushort)level);
+        Assert.Equal(0, Form1.Elan_SetAlgLevel((ushort)level));
         Assert.Equal(0, mode == 1 ? Form1.EnterHDMIMode(20) : Form1.EnterNormalMode(30));
         form = new Form1();
         form.Show();
-    }
-
-    void Controller(string contents)
-    {
-        File.WriteAllText(state, contents);
     }
 
     void PanelStopsAnswering()
