@@ -119,6 +119,17 @@ public class Form1Tests : IDisposable
     }
 
     [Fact]
+    public void AMoveOfTheBarItselfReachesTheControllerAndTurnsSaveOn()
+    {
+        Start(level: 5);
+
+        // A drag or a key moves the bar with no arrow or tap handler behind it.
+        Bar.Value = 3;
+        Assert.Equal(3, Form1.ReadLevelStatus());
+        Assert.True(SaveEnabled);
+    }
+
+    [Fact]
     public void ARefusedLevelIsPutBackWithAMessage()
     {
         Start(level: 3);

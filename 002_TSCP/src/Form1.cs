@@ -628,6 +628,7 @@ namespace TSCP
                 if (nret == 0)
                 {
                     giCur_AlgLevelSetting = trackBar_Chg.Value;
+                    Control_button_Save();
                 }
                 else
                 {
