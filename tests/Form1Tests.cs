@@ -32,9 +32,9 @@ public class Form1Tests : IDisposable
     }
 
     /// <summary>Saves level and mode to the controller's ROM, makes them live and starts the form.</summary>
-    void Start(int level = 2, int mode = 0)
+    void Start(int level = 2, int mode = 0, string version = "05 10 02 00")
     {
-        File.WriteAllText(state, "level=" + level + "\nmode=" + mode + "\nversion=05 10 02 00\n");
+        File.WriteAllText(state, "level=" + level + "\nmode=" + mode + "\nversion=" + version + "\n");
         // The stand-in's live values outlive a form, as the controller's do.
         Assert.Equal(0, Form1.Elan_SetAlgLevel((ushort)level));
         Assert.Equal(0, mode == 1 ? Form1.EnterHDMIMode(20) : Form1.EnterNormalMode(30));
@@ -72,10 +72,10 @@ public class Form1Tests : IDisposable
     [Fact]
     public void StartReadsVersionsLevelAndModeFromTheController()
     {
-        Start(level: 4, mode: 1);
+        Start(level: 4, mode: 1, version: "0a 1b 02 00");
 
-        Assert.Equal(TSCP.Properties.Resources.String2 + " : 2.10", Get<Label>("label_FWVerion").Text);
-        Assert.Equal(TSCP.Properties.Resources.String3 + " : 5", Get<Label>("label_OptionVer").Text);
+        Assert.Equal(TSCP.Properties.Resources.String2 + " : 2.1b", Get<Label>("label_FWVerion").Text);
+        Assert.Equal(TSCP.Properties.Resources.String3 + " : a", Get<Label>("label_OptionVer").Text);
         Assert.Equal(4, Bar.Value);
         Assert.True(Box.Checked);
         Assert.False(SaveEnabled);
@@ -269,8 +269,9 @@ public class Form1Tests : IDisposable
 
     [Theory]
     [InlineData("answer=0\n", "TP OFF !\r\nReadLevel  Fail!  (-1)")]
-    [InlineData("level=0\nversion=05 10 02 00\n", "String4")]
-    [InlineData("level=3\nversion=0a 10 02 00\n", null)]
+    // A level read fails: firmware 0x2E29 or older says so, a newer one (0x3005) does not.
+    [InlineData("level=0\nversion=29 2e 00 00\n", "String4")]
+    [InlineData("level=0\nversion=05 30 00 00\n", null)]
     public void AControllerThatCannotBeReadEndsTheProgram(string controller, string message)
     {
         if (message == "String4")

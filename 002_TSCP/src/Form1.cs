@@ -216,6 +216,7 @@ namespace TSCP
 
             System.Drawing.Graphics f = this.CreateGraphics();
             float dpiX = f.DpiX;
+            f.Dispose();
             float gSizeRatio = GetSizeRatio(dpiX);
 
             //group box
@@ -313,6 +314,7 @@ namespace TSCP
 
             System.Drawing.Graphics f = this.CreateGraphics();
             float dpiX = f.DpiX;
+            f.Dispose();
             float gSizeRatio = GetSizeRatio(dpiX);
 
             //group box
@@ -474,10 +476,10 @@ namespace TSCP
 
             try
             {
-                // The three bytes are joined as unpadded hex text and parsed as a decimal number.
-                // Bytes 0x05, 0x10, 0x02 in slots 0, 1, 2 give "2" + "10" + "5" = 2105. Any byte
-                // whose hex form has a letter makes the parse fail, and the read is abandoned.
-                if (Int32.TryParse(gVersioBuf[2].ToString("x") + gVersioBuf[1].ToString("x") + gVersioBuf[0].ToString("x"), out intOptionVer) == false)
+                // The three bytes are joined as two-digit hex text, slot 2 highest, and parsed as
+                // hex to compare with OLD_TPFW_VER. Bytes 0x29, 0x2E, 0x00 in slots 0, 1, 2 give
+                // "00" + "2e" + "29" = 0x2E29.
+                if (Int32.TryParse(gVersioBuf[2].ToString("x2") + gVersioBuf[1].ToString("x2") + gVersioBuf[0].ToString("x2"), System.Globalization.NumberStyles.HexNumber, null, out intOptionVer) == false)
                 {
                     return false;
                 }
@@ -736,6 +738,8 @@ namespace TSCP
                 }
             }
             catch { }
+
+            WTSUnRegisterSessionNotification(this.Handle);
         }
 
         private void trackBar_Chg_MouseDown(object sender, MouseEventArgs e)
