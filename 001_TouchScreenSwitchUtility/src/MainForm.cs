@@ -417,7 +417,9 @@ namespace TouchScreenSwitchUtility
             strDeviceID = dd.DeviceID;
 
             // 初期処理はここに書く
-            flag = FindDevice(false);
+            // FindDevice polls until the device is there, so it runs off the UI thread, as the
+            // search after a lost device does.
+            ThreadPool.QueueUserWorkItem(delegate { FindDevice(false); });
         }
 
         /// <summary>WndProc を上書きして電源イベントとタブレット追加イベントを処理する</summary>
@@ -457,6 +459,8 @@ namespace TouchScreenSwitchUtility
         }
         [DllImport("user32.dll")]
         private static extern bool EnumDisplayDevices(string lpDevice, uint iDevNum, ref DISPLAY_DEVICE lpDisplayDevice, uint dwFlags);
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         private bool TPStateToUI()
         {
@@ -546,6 +550,7 @@ namespace TouchScreenSwitchUtility
             // This is float division. At 96 DPI the ratio is 2.0, so the 6 pt fonts become 12 pt
             // and the 160 px MaximumSize becomes 320. At 192 DPI the ratio is 1.0.
             float dpiRatio = BASE_DPI / gs.DpiX;
+            gs.Dispose();
 
             topLabel.Font = new System.Drawing.Font(topLabel.Font.Name, topLabel.Font.Size * dpiRatio);
             bottomLabel.Font = new System.Drawing.Font(bottomLabel.Font.Name, bottomLabel.Font.Size * dpiRatio);
@@ -565,6 +570,8 @@ namespace TouchScreenSwitchUtility
             System.Windows.Media.Imaging.BitmapSizeOptions sizeOptions = System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions();
             // Int32Rect.Empty takes the whole bitmap.
             System.Windows.Media.Imaging.BitmapSource temp1 = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(imgHandle1, IntPtr.Zero, System.Windows.Int32Rect.Empty, sizeOptions);
+            // The bitmap source holds its own copy, so the GDI bitmap is released.
+            DeleteObject(imgHandle1);
 
             _ImgTouchSensorEnable.Source = temp1;
             _ImgTouchSensorEnable.Stretch = System.Windows.Media.Stretch.Uniform;
@@ -586,6 +593,7 @@ namespace TouchScreenSwitchUtility
             System.Windows.Controls.Image _ImgTouchSensorDisable = new System.Windows.Controls.Image();
             IntPtr imgHandle2 = Properties.Resources.disable.GetHbitmap();
             System.Windows.Media.Imaging.BitmapSource temp2 = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(imgHandle2, IntPtr.Zero, System.Windows.Int32Rect.Empty, sizeOptions);
+            DeleteObject(imgHandle2);
 
             _ImgTouchSensorDisable.Source = temp2;
             _ImgTouchSensorDisable.Stretch = System.Windows.Media.Stretch.Uniform;

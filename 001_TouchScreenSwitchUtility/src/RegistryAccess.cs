@@ -39,9 +39,12 @@ namespace TouchScreenSwitchUtility
 
                 //レジストリに値を書き込む
                 regkey = Registry.CurrentUser.CreateSubKey(keyPath);
-                // The value is written as a DWORD; any exception, such as denied access, yields
-                // false instead of propagating.
-                regkey.SetValue(keyName, value);
+                using (regkey)
+                {
+                    // The value is written as a DWORD; any exception, such as denied access, yields
+                    // false instead of propagating.
+                    regkey.SetValue(keyName, value);
+                }
             }
             catch
             {
@@ -72,9 +75,12 @@ namespace TouchScreenSwitchUtility
 
                 //レジストリの値を取得
                 regkey = Registry.CurrentUser.CreateSubKey(keyPath);
-                // CreateSubKey makes the key if absent, so even a read may write; a missing or
-                // non-integer value makes the cast throw and returns -1.
-                value = (System.Int32)regkey.GetValue(keyName);
+                using (regkey)
+                {
+                    // CreateSubKey makes the key if absent, so even a read may write; a missing or
+                    // non-integer value makes the cast throw and returns -1.
+                    value = (System.Int32)regkey.GetValue(keyName);
+                }
             }
             catch
             {
