@@ -274,7 +274,7 @@ namespace TouchScreenSwitchUtility
                 TouchScreenSwitchUtility.Win32Usb.HidD_GetHidGuid(out hidGUID);
 
                 // 取得したデバイスの GUID 値を引数に指定して SetupDiGetClassDevs で対象 HID デバイスを検索する
-                hDevInfo = TouchScreenSwitchUtility.Win32Usb.SetupDiGetClassDevs(ref hidGUID, null, IntPtr.Zero, (uint)(TouchScreenSwitchUtility.Win32Usb.DIGCF_DEVICEINTERFACE | TouchScreenSwitchUtility.Win32Usb.DIGCF_PRESENT));
+                hDevInfo = TouchScreenSwitchUtility.Win32Usb.SetupDiGetClassDevs(ref hidGUID, null, IntPtr.Zero, TouchScreenSwitchUtility.Win32Usb.DIGCF_DEVICEINTERFACE | TouchScreenSwitchUtility.Win32Usb.DIGCF_PRESENT);
                 memberIndex = 0;
                 try
                 {
@@ -402,7 +402,6 @@ namespace TouchScreenSwitchUtility
         /// <summary>WatchSensor 起動</summary>
         private void WatchSensor()
         {
-            bool flag;
             DISPLAY_DEVICE dd = new DISPLAY_DEVICE();
             DISPLAY_DEVICE dd2 = new DISPLAY_DEVICE();
             // Both structures are the same type, so dd2's size is correct for dd as well.
@@ -411,8 +410,8 @@ namespace TouchScreenSwitchUtility
 
             // The first call gets adapter 0. The second gets monitor 0 on that adapter, whose
             // DeviceID is kept. The return values are not checked.
-            flag = EnumDisplayDevices(null, 0, ref dd2, 0);
-            flag = EnumDisplayDevices(dd2.DeviceName, 0, ref dd, 0);
+            EnumDisplayDevices(null, 0, ref dd2, 0);
+            EnumDisplayDevices(dd2.DeviceName, 0, ref dd, 0);
 
             strDeviceID = dd.DeviceID;
 
@@ -555,10 +554,10 @@ namespace TouchScreenSwitchUtility
             topLabel.Font = new System.Drawing.Font(topLabel.Font.Name, topLabel.Font.Size * dpiRatio);
             bottomLabel.Font = new System.Drawing.Font(bottomLabel.Font.Name, bottomLabel.Font.Size * dpiRatio);
             messageInDisabledCaseLabel.Font = new System.Drawing.Font(messageInDisabledCaseLabel.Font.Name, messageInDisabledCaseLabel.Font.Size * dpiRatio);
-            int flexeredWidth = (int)(messageInDisabledCaseLabel.MaximumSize.Width * dpiRatio);
+            int scaledWidth = (int)(messageInDisabledCaseLabel.MaximumSize.Width * dpiRatio);
             // A height of 0 leaves the height unlimited, so the text wraps at the new width and
             // grows downward.
-            messageInDisabledCaseLabel.MaximumSize = new Size(flexeredWidth, 0);
+            messageInDisabledCaseLabel.MaximumSize = new Size(scaledWidth, 0);
 
             #endregion
 
@@ -569,11 +568,10 @@ namespace TouchScreenSwitchUtility
             IntPtr imgHandle1 = Properties.Resources.enable.GetHbitmap();
             System.Windows.Media.Imaging.BitmapSizeOptions sizeOptions = System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions();
             // Int32Rect.Empty takes the whole bitmap.
-            System.Windows.Media.Imaging.BitmapSource temp1 = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(imgHandle1, IntPtr.Zero, System.Windows.Int32Rect.Empty, sizeOptions);
+            _ImgTouchSensorEnable.Source = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(imgHandle1, IntPtr.Zero, System.Windows.Int32Rect.Empty, sizeOptions);
             // The bitmap source holds its own copy, so the GDI bitmap is released.
             DeleteObject(imgHandle1);
 
-            _ImgTouchSensorEnable.Source = temp1;
             _ImgTouchSensorEnable.Stretch = System.Windows.Media.Stretch.Uniform;
             _ImgTouchSensorEnable.HorizontalAlignment = System.Windows.HorizontalAlignment.Center;
             _ImgTouchSensorEnable.VerticalAlignment = System.Windows.VerticalAlignment.Center;
@@ -584,7 +582,7 @@ namespace TouchScreenSwitchUtility
             eHImgTouchSensorEnable.Child = _ImgTouchSensorEnable;
             // Both hosts share the same bounds, stacked on each other, and only one is visible at
             // a time.
-            eHImgTouchSensorEnable.Width = BUTTON_SIZE; ;
+            eHImgTouchSensorEnable.Width = BUTTON_SIZE;
             eHImgTouchSensorEnable.Height = BUTTON_SIZE;
             eHImgTouchSensorEnable.Top = topLabel.Bottom + MARGIN;
             eHImgTouchSensorEnable.Left = (this.clientWidth - eHImgTouchSensorEnable.Width) / 2;
@@ -592,10 +590,9 @@ namespace TouchScreenSwitchUtility
 
             System.Windows.Controls.Image _ImgTouchSensorDisable = new System.Windows.Controls.Image();
             IntPtr imgHandle2 = Properties.Resources.disable.GetHbitmap();
-            System.Windows.Media.Imaging.BitmapSource temp2 = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(imgHandle2, IntPtr.Zero, System.Windows.Int32Rect.Empty, sizeOptions);
+            _ImgTouchSensorDisable.Source = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(imgHandle2, IntPtr.Zero, System.Windows.Int32Rect.Empty, sizeOptions);
             DeleteObject(imgHandle2);
 
-            _ImgTouchSensorDisable.Source = temp2;
             _ImgTouchSensorDisable.Stretch = System.Windows.Media.Stretch.Uniform;
             _ImgTouchSensorDisable.HorizontalAlignment = System.Windows.HorizontalAlignment.Center;
             _ImgTouchSensorDisable.VerticalAlignment = System.Windows.VerticalAlignment.Center;

@@ -34,12 +34,8 @@ namespace TouchScreenSwitchUtility
         {
             try
             {
-                //レジストリ
-                RegistryKey regkey;
-
                 //レジストリに値を書き込む
-                regkey = Registry.CurrentUser.CreateSubKey(keyPath);
-                using (regkey)
+                using (RegistryKey regkey = Registry.CurrentUser.CreateSubKey(keyPath))
                 {
                     // The value is written as a DWORD; any exception, such as denied access, yields
                     // false instead of propagating.
@@ -70,12 +66,8 @@ namespace TouchScreenSwitchUtility
 
             try
             {
-                //レジストリ
-                RegistryKey regkey;
-
                 //レジストリの値を取得
-                regkey = Registry.CurrentUser.CreateSubKey(keyPath);
-                using (regkey)
+                using (RegistryKey regkey = Registry.CurrentUser.CreateSubKey(keyPath))
                 {
                     // CreateSubKey makes the key if absent, so even a read may write; a missing or
                     // non-integer value makes the cast throw and returns -1.
