@@ -72,7 +72,7 @@ namespace TSCP
         /// <summary>
         /// Filled by Elan_Get_FWCurVersion; only indices 0 to 2 are read.
         /// </summary>
-        byte[] gVersioBuf = new byte[4];
+        byte[] gVersionBuf = new byte[4];
         private const int OLD_TPFW_VER = 0x2E29;
 
         MyCheckBox checkBox_EDM_ONOFF = new MyCheckBox();
@@ -458,15 +458,15 @@ namespace TSCP
 
             try
             {
-                if (Elan_Get_FWCurVersion(gVersioBuf) != 0)
+                if (Elan_Get_FWCurVersion(gVersionBuf) != 0)
                 {
                     MessageBox.Show("TP OFF !\r\nReadLevel  Fail!  (" + giCur_AlgLevelSetting.ToString() + ")", this.Text);
                     return false;
                 }
                 else
                 {
-                    label_FWVerion.Text = Properties.Resources.String2 + " : " + gVersioBuf[2].ToString("x") + "." + gVersioBuf[1].ToString("x");
-                    label_OptionVer.Text = Properties.Resources.String3 + " : " + gVersioBuf[0].ToString("x");
+                    label_FWVerion.Text = Properties.Resources.String2 + " : " + gVersionBuf[2].ToString("x") + "." + gVersionBuf[1].ToString("x");
+                    label_OptionVer.Text = Properties.Resources.String3 + " : " + gVersionBuf[0].ToString("x");
                 }
             }
             catch
@@ -479,7 +479,7 @@ namespace TSCP
                 // The three bytes are joined as two-digit hex text, slot 2 highest, and parsed as
                 // hex to compare with OLD_TPFW_VER. Bytes 0x29, 0x2E, 0x00 in slots 0, 1, 2 give
                 // "00" + "2e" + "29" = 0x2E29.
-                if (Int32.TryParse(gVersioBuf[2].ToString("x2") + gVersioBuf[1].ToString("x2") + gVersioBuf[0].ToString("x2"), System.Globalization.NumberStyles.HexNumber, null, out intOptionVer) == false)
+                if (Int32.TryParse(gVersionBuf[2].ToString("x2") + gVersionBuf[1].ToString("x2") + gVersionBuf[0].ToString("x2"), System.Globalization.NumberStyles.HexNumber, null, out intOptionVer) == false)
                 {
                     return false;
                 }
@@ -853,25 +853,25 @@ namespace TSCP
             if (m.Msg == 0x0112)
             {
                 int command = (int)m.WParam;
-                switch ((int)command)
+                switch (command)
                 {
                     // Zeroing the command leaves the default handler nothing to act on, so moving
                     // and maximizing are refused. Only these exact values are caught.
-                    case 0xF010: // SC_MOVE 
+                    case (int)SC_MOVE:
                     case 0xF012:
                     case 0xF030: // SC_MAXIMIZE 
                     case 0xF032:
                     case 0xF063:
                     case 0xF093:
                     case 0xF122:
-                        m.WParam = ((IntPtr)0); // WParam: must be null 
+                        m.WParam = IntPtr.Zero; // WParam: must be null 
                         break;
                     // Restore is refused only while the form is not minimized, so a minimized
                     // window can still be brought back.
                     case 0xF120: // SC_RESTORE
                         if (WindowState != FormWindowState.Minimized)
                         {
-                            m.WParam = ((IntPtr)0);
+                            m.WParam = IntPtr.Zero;
                         }
                         break;
                     default:
